@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class Civilian : MonoBehaviour {
+	// Zoombies counts its attacks here.
+	public int hitcount;
+}
