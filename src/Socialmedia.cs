@@ -20,6 +20,7 @@ public class Socialmedia : MonoBehaviour {
 		// Listen to some twitter events
 		Prime31.TwitterManager.loginSucceededEvent += loginSucceeded;
 		Prime31.TwitterManager.loginFailedEvent += loginFailed;
+		Prime31.TwitterManager.twitterInitializedEvent += twitterInitializedEvent;
 		show_splash = true;
 		DontDestroyOnLoad (gameObject);
 		Invoke ("load_nextlevel", delay);

@@ -28,9 +28,9 @@ public abstract class Play {
 		Host.run (4f);
 	}
 
-	// A launch straight into a level scene.
+	// A launch, then from the menu straight into a level scene.
 	protected static void level (int index) {
-		launch ();
+		menu ();
 		Application.LoadLevel (index);
 		Host.frame ();
 	}

@@ -1,5 +1,5 @@
-// Stand-in for the Prime31 Twitter plug-in for Android: no network. A login always succeeds, in the
-// next frame, and a post is printed.
+// Stand-in for the Prime31 Twitter plug-in for Android: no network. Init and a login always succeed,
+// their events in the next frame, and a post is printed.
 using System;
 using UnityEngine;
 
@@ -7,6 +7,7 @@ namespace Prime31 {
 	public static class TwitterAndroid {
 		public static void init (string consumerKey, string consumerSecret, string callbackUrlScheme) {
 			Console.WriteLine ("Twitter: init");
+			Host.next_frame (TwitterManager.initialized);
 		}
 
 		public static void showLoginDialog (bool useExternalBrowserForAuthentication) {
@@ -20,12 +21,19 @@ namespace Prime31 {
 	public static class TwitterManager {
 		public static event Action<string> loginSucceededEvent;
 		public static event Action<string> loginFailedEvent;
+		public static event Action twitterInitializedEvent;
 
 		static TwitterManager () {
 			Host.resetting += () => {
 				loginSucceededEvent = null;
 				loginFailedEvent = null;
+				twitterInitializedEvent = null;
 			};
+		}
+
+		internal static void initialized () {
+			if (twitterInitializedEvent != null)
+				twitterInitializedEvent ();
 		}
 
 		internal static void login_succeeded (string username) {
