@@ -118,22 +118,22 @@ public class LevelTests : Play {
 	[Fact]
 	public void health_pack_gives_04_up_to_23_and_goes_after_12_seconds () {
 		level (2);
-		wait (5.2f);
-		GameGUI.killed = 7;
-		Host.hit ("Zombie(Clone)", true);
+		// The next zombie, shot in the head as the 8th kill, drops a pack.
+		void drop (float after) {
+			wait (after);
+			GameGUI.killed = 7;
+			Host.hit ("Zombie(Clone)", true);
+		}
+		drop (5.2f);
 		GameGUI.health_power = .1f;
 		Host.hit ("Healthpack(Clone)", false);
 		Assert.Equal (.14f, GameGUI.health_power, 4);
 		Assert.Empty (all ("Healthpack(Clone)"));
-		wait (8f);
-		GameGUI.killed = 15;
-		Host.hit ("Zombie(Clone)", true);
+		drop (8f);
 		GameGUI.health_power = .2f;
 		Host.hit ("Healthpack(Clone)", false);
 		Assert.Equal (.23f, GameGUI.health_power, 4);
-		wait (8f);
-		GameGUI.killed = 23;
-		Host.hit ("Zombie(Clone)", true);
+		drop (8f);
 		wait (11.8f);
 		Assert.Single (all ("Healthpack(Clone)"));
 		wait (.3f);
