@@ -18,7 +18,7 @@ namespace UnityEngine {
 		public static readonly List<GameObject> objects = new List<GameObject> ();
 		public static readonly Dictionary<int, Action> scenes = new Dictionary<int, Action> ();
 		public static readonly List<Drawn> drawn = new List<Drawn> ();
-		public static event Action resetting;
+		internal static event Action resetting;
 		public static bool quit;
 		internal static int frames;
 		internal static KeyCode? key;
@@ -140,7 +140,7 @@ namespace UnityEngine {
 		}
 
 		// Raises a service's event in the next frame.
-		public static void next_frame (Action e) { later.Add (e); }
+		internal static void next_frame (Action e) { later.Add (e); }
 
 		internal static bool take_click (Rect rect) {
 			if (click == null || !rect.Contains (click[0], click[1]))
