@@ -19,21 +19,21 @@ public class ZoombieHandling : MonoBehaviour {
 		if (onscene_count < 15) {
 				
 			
-			int point_count = Random.Range (0, points.Length);
-			int zombie_count = Random.Range (0, zombies.Length);
-			print("point no "+point_count);
-			if (point_count == previous) {
-				if(point_count == points.Length-1){
-					point_count-=1;
+			int point_no = Random.Range (0, points.Length);
+			int zombie_no = Random.Range (0, zombies.Length);
+			print("point no "+point_no);
+			if (point_no == previous) {
+				if(point_no == points.Length-1){
+					point_no-=1;
 				}
 				else{
-					point_count+=1;
+					point_no+=1;
 				}
 			}
-			Instantiate (zombies [zombie_count], new Vector3 (points [point_count].position.x, zombies [zombie_count].transform.position.y, points [point_count].position.z), zombies [zombie_count].transform.rotation);
+			Instantiate (zombies [zombie_no], new Vector3 (points [point_no].position.x, zombies [zombie_no].transform.position.y, points [point_no].position.z), zombies [zombie_no].transform.rotation);
 			onscene_count ++;
 			total_created++;
-			previous = point_count;
+			previous = point_no;
 		}
 		if(total_created == 10){
 			CancelInvoke();
